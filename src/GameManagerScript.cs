@@ -1,0 +1,23 @@
+using UnityEngine; 
+
+public class GameManagerScript : MonoBehaviour 
+{
+	public int tipeBoss;
+	public GameObject CannonPrefb;
+
+	void Start () 
+	{
+		// Stores the current scene name so other scripts can read the level being played.
+		string actualLvl = Application.loadedLevelName;
+		PlayerPrefs.SetString ("Actual_Level", actualLvl);
+		initializeGamePlay ();
+		// Layers 8 and 9, and 5 and 6, never collide with each other while this scene is loaded.
+		Physics2D.IgnoreLayerCollision(8,9);
+		Physics2D.IgnoreLayerCollision(5,6);
+	}
+
+	private void initializeGamePlay ()
+	{
+	}
+
+}
