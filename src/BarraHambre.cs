@@ -59,7 +59,8 @@ public class BarraHambre : MonoBehaviour {
         if (currentScene == 9) //Clase general de dinosaurios
             currentScene = 4;
 
-        // Below level 26 the next build index loads; from 26 on the game ends.
+        // The next scene plays the next level; the win of level 25 ends the game.
+        PlayerPrefs.SetInt("Level", PlayerPrefs.GetInt("Level") + 1);
         if(PlayerPrefs.GetInt("Level") < 26) //Siguiente nivel
             Application.LoadLevel(currentScene + 1);
         else                                 //Terminó juego

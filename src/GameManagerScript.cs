@@ -18,6 +18,10 @@ public class GameManagerScript : MonoBehaviour
 
 	private void initializeGamePlay ()
 	{
+		// Each level's shots alone decide the Pillow and Heavy achievements.
+		PlayerPrefs.SetInt ("dinoLight", 0);
+		PlayerPrefs.SetInt ("dinoHeavy", 0);
+		PlayerPrefs.SetInt ("Destroy", 0);
 	}
 
 }

@@ -131,6 +131,8 @@ public class Purchaser : MonoBehaviour, IStoreListener
     public void BuyProductTransform(Transform product)
     {
         productoT = product;
+        // ProcessPurchase grants the cannon to the buttons in lista.
+        if (!lista.Contains(product)) lista.Add(product);
         BuyProductID(product.GetComponent<CraftButton>().IDPurchase);
     }
 

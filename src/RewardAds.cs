@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Advertisements;
 
 /// <summary>
 /// Picks a random reward after an ad: rarely a missing dino, otherwise an item.
@@ -49,6 +50,29 @@ public class RewardAds : MonoBehaviour
 
 		// Can be null when the dino branch is taken but no list has entries.
 		return dinoItem;
+	}
+
+	/// <summary>
+	/// The rewarded-video button: shows the ad, and a finished ad throws the reward out of the boss.
+	/// </summary>
+	public void ShowRewardedAd()
+	{
+		ShowOptions options = new ShowOptions();
+		options.resultCallback = HandleShowResult;
+		Advertisement.Show("rewardedVideo", options);
+	}
+
+	void HandleShowResult(ShowResult result)
+	{
+		// A skipped or failed ad gives nothing.
+		if (result == ShowResult.Finished)
+		{
+			GameObject reward = RewardUser();
+			if (reward != null)
+			{
+				reward.GetComponent<ItemFire>().crearItem(reward);
+			}
+		}
 	}
 
 
