@@ -44,8 +44,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (GameObject o in objects) o.destroyed = true;
-            objects.Clear();
+            foreach (GameObject o in objects.ToArray()) DestroyNow(o);
             coroutines.Clear();
             toDestroy.Clear();
             kept.Clear();
