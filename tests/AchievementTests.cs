@@ -42,11 +42,7 @@ public class AchievementTests : Game
         // The level's Start adds 1: 9 s once the countdown is over.
         clock.gameOverCountDownSeconds = 8f;
         Engine.Run(4.5f);
-        for (int i = 0; i < 3; i++)
-        {
-            Engine.Tap(new Vector2(6f, 2f));
-            Engine.Run(1f);
-        }
+        Shoot(Head, 3);
         Engine.Run(8f);
         Assert.Equal(new[] { "GameScene", "GameScene 1" }, Asked);
         Assert.Equal(5f, clock.gameOverCountDownSeconds);

@@ -81,14 +81,12 @@ public class CollectionTests : Game
         Assert.True(screen.buttonStart.interactable);
         Assert.Equal(new[] { 1, 2, 15 }, Find<Dinnos>("Dinnos").ListSelectedD.OrderBy(d => d));
 
-        Load("GameScene");
-        Engine.Run(4.5f);
+        Play("GameScene", 1);
         string[] picks = { "Dino 15(Clone)", "Dino 1(Clone)", "Dino 2(Clone)" };
         for (int shot = 0; shot < 4; shot++)
         {
             Assert.Contains(Find<Dinnos>("Dinnos").nextDino.name, picks);
-            Engine.Tap(new Vector2(6f, 2f));
-            Engine.Run(1f);
+            Shoot(Head, 1);
         }
         Assert.Empty(Engine.Errors);
     }

@@ -28,6 +28,27 @@ public abstract class Game
         };
     }
 
+    /// <summary>A tap that sends a light dino from the cannon into the boss's head.</summary>
+    protected static readonly Vector2 Head = new Vector2(6f, 2f);
+
+    /// <summary>Plays the level scene at that level until the countdown is over.</summary>
+    protected void Play(string scene, int level)
+    {
+        PlayerPrefs.SetInt("Level", level);
+        Load(scene);
+        Engine.Run(4.5f);
+    }
+
+    /// <summary>Taps there, once a second.</summary>
+    protected static void Shoot(Vector2 at, int times)
+    {
+        for (int i = 0; i < times; i++)
+        {
+            Engine.Tap(at);
+            Engine.Run(1f);
+        }
+    }
+
     /// <summary>Loads the scene as the game does and runs the frame that builds it.</summary>
     protected void Load(string scene)
     {

@@ -6,28 +6,11 @@ using Xunit;
 /// <summary>Job 10, playing a level, in the level scene that the example builds.</summary>
 public class LevelTests : Game
 {
-    static readonly Vector2 Head = new Vector2(6f, 2f);
     static readonly Vector2 BossBody = new Vector2(2f, -3f);
 
     static bool Reported(string id)
     {
         return Social.Progress.Contains((id, 100.0));
-    }
-
-    void Play(string scene, int level)
-    {
-        PlayerPrefs.SetInt("Level", level);
-        Load(scene);
-        Engine.Run(4.5f);
-    }
-
-    void Shoot(Vector2 at, int times)
-    {
-        for (int i = 0; i < times; i++)
-        {
-            Engine.Tap(at);
-            Engine.Run(1f);
-        }
     }
 
     [Fact]

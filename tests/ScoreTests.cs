@@ -8,17 +8,11 @@ public class ScoreTests : Game
     [Fact]
     public void WinningAddsTimeAndLevelPointsAndPostsTheHighscore()
     {
-        PlayerPrefs.SetInt("Level", 1);
         PlayerPrefs.SetFloat("Player_Score", 40f);
         PlayerPrefs.SetInt("Player_Highscore", 45);
-        Load("GameScene");
+        Play("GameScene", 1);
         GameOverCountDown clock = Find<GameOverCountDown>("GameManager");
-        Engine.Run(4.5f);
-        for (int i = 0; i < 3; i++)
-        {
-            Engine.Tap(new Vector2(6f, 2f));
-            Engine.Run(1f);
-        }
+        Shoot(Head, 3);
         // The win panel shows 3 s after the win and counts for 2 s.
         Engine.Run(5f);
         int total = 40 + (int)clock.gameOverCountDownSeconds + 10;
