@@ -183,9 +183,7 @@ namespace UnityEngine
             if (m == null) return;
             try
             {
-                object result = m.Invoke(c, m.GetParameters().Length == 0 ? null : new object[] { argument });
-                // A Start written as a coroutine runs as one.
-                if (result is IEnumerator routine && c is MonoBehaviour b) StartCoroutine(b, routine);
+                m.Invoke(c, m.GetParameters().Length == 0 ? null : new object[] { argument });
             }
             catch (TargetInvocationException e)
             {

@@ -1,6 +1,7 @@
 // Stand-in for Unity's 2D physics, plain: bodies fall by gravity and move by their velocity;
 // colliders are boxes and circles around their object (rotation ignored). Contacts start
-// OnTriggerEnter2D / OnCollisionEnter2D from the Engine frame loop; nothing bounces.
+// OnTriggerEnter2D / OnCollisionEnter2D from the Engine frame loop; as in Unity, only where one
+// side has a Rigidbody2D (on its object or a parent). Nothing bounces.
 using System;
 
 namespace UnityEngine
@@ -110,11 +111,6 @@ namespace UnityEngine
         {
             this.collider = collider;
         }
-
-        public GameObject gameObject
-        {
-            get { return collider.gameObject; }
-        }
     }
 
     public struct RaycastHit2D
@@ -137,16 +133,8 @@ namespace UnityEngine
 
         public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
         {
-            if (ignore)
-            {
-                Engine.ignoredLayers.Add((layer1, layer2));
-                Engine.ignoredLayers.Add((layer2, layer1));
-            }
-            else
-            {
-                Engine.ignoredLayers.Remove((layer1, layer2));
-                Engine.ignoredLayers.Remove((layer2, layer1));
-            }
+            Engine.ignoredLayers.Add((layer1, layer2));
+            Engine.ignoredLayers.Add((layer2, layer1));
         }
     }
 }

@@ -154,7 +154,6 @@ namespace UnityEngine.Purchasing
     {
         public string id;
         public string storeSpecificId;
-        public ProductType type;
     }
 
     public class Product
@@ -235,7 +234,7 @@ namespace UnityEngine.Purchasing
         {
             string storeId = id;
             if (storeIDs != null && storeIDs.byStore.TryGetValue(GooglePlay.Name, out string forStore)) storeId = forStore;
-            products.Add(new ProductDefinition { id = id, storeSpecificId = storeId, type = type });
+            products.Add(new ProductDefinition { id = id, storeSpecificId = storeId });
             return this;
         }
     }
