@@ -15,7 +15,7 @@ public static class LevelScene
         "GameOver", "The_End", "Credits"
     };
 
-    public static readonly Vector2 CannonPosition = new Vector2(-12f, -6f);
+    public static readonly Vector2 CannonPosition = new Vector2(-6f, -8f);
     public static readonly Vector2 BossPosition = new Vector2(8f, -5f);
 
     static GameObject New(string name, GameObject parent = null)

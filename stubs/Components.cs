@@ -19,7 +19,6 @@ namespace UnityEngine
     public class SpriteRenderer : Component
     {
         public bool enabled = true;
-        public Sprite sprite;
         public Color color = Color.white;
         public bool flipX, flipY;
         public int sortingOrder;
@@ -37,7 +36,6 @@ namespace UnityEngine
 
         public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
         public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) && v is int i ? i : 0; }
-        public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) && v is float f ? f : 0f; }
     }
 
     public class AudioSource : Behaviour
@@ -53,9 +51,8 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public bool enableEmission = true;
-        public bool isPlaying;
 
-        public void Play() { isPlaying = true; }
+        public void Play() { }
     }
 }
 

@@ -298,8 +298,8 @@ namespace UnityEngine
                 }
                 else
                 {
-                    SendToObject(a.gameObject, "OnCollisionEnter2D", new Collision2D(b));
-                    SendToObject(b.gameObject, "OnCollisionEnter2D", new Collision2D(a));
+                    SendToObject(a.gameObject, "OnCollisionEnter2D", new Collision2D());
+                    SendToObject(b.gameObject, "OnCollisionEnter2D", new Collision2D());
                 }
             }
         }

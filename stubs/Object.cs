@@ -78,10 +78,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         readonly Transform ownTransform;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -220,7 +216,6 @@ namespace UnityEngine
         public string tag
         {
             get { return owner.tag; }
-            set { owner.tag = value; }
         }
 
         public T GetComponent<T>()
@@ -228,10 +223,6 @@ namespace UnityEngine
             return owner.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return owner.GetComponent(type);
-        }
     }
 
     public class Behaviour : Component

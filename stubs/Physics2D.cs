@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public enum ForceMode2D
     {
-        Force, Impulse
+        Impulse
     }
 
     public class Rigidbody2D : Component
@@ -17,21 +17,20 @@ namespace UnityEngine
         public float gravityScale = 1f;
         public Vector2 velocity;
 
-        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
+        public void AddForce(Vector2 force, ForceMode2D mode)
         {
             float m = mass > 0f ? mass : 1f;
-            velocity = velocity + (mode == ForceMode2D.Impulse ? force / m : force / m * Time.deltaTime);
+            velocity = velocity + force / m;
         }
     }
 
     public abstract class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 offset;
 
         internal Vector2 Center
         {
-            get { return (Vector2)transform.position + offset; }
+            get { return transform.position; }
         }
 
         internal abstract Vector2 HalfSize { get; }
@@ -105,12 +104,6 @@ namespace UnityEngine
 
     public class Collision2D
     {
-        public readonly Collider2D collider;
-
-        internal Collision2D(Collider2D collider)
-        {
-            this.collider = collider;
-        }
     }
 
     public struct RaycastHit2D

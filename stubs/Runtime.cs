@@ -63,7 +63,7 @@ namespace UnityEngine
 
     public enum RuntimePlatform
     {
-        OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer
+        OSXPlayer, IPhonePlayer, Android
     }
 
     public static class Application

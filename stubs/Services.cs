@@ -105,17 +105,16 @@ namespace UnityEngine.Purchasing
 
     public enum PurchaseProcessingResult
     {
-        Complete, Pending
+        Complete
     }
 
     public enum PurchaseFailureReason
     {
-        PurchasingUnavailable, ExistingPurchasePending, ProductUnavailable, SignatureInvalid, UserCancelled, PaymentDeclined, DuplicateTransaction, Unknown
+        PaymentDeclined
     }
 
     public enum InitializationFailureReason
     {
-        PurchasingUnavailable, NoProductsAvailable, AppNotKnown
     }
 
     public interface IStoreListener
@@ -188,23 +187,18 @@ namespace UnityEngine.Purchasing
     }
 
     // Store-specific product ids: { id, store name }.
-    public class IDs : IEnumerable<KeyValuePair<string, string>>
+    public class IDs : IEnumerable
     {
         internal readonly Dictionary<string, string> byStore = new Dictionary<string, string>();
 
-        public void Add(string id, params string[] stores)
+        public void Add(string id, string store)
         {
-            foreach (string store in stores) byStore[store] = id;
-        }
-
-        public IEnumerator<KeyValuePair<string, string>> GetEnumerator()
-        {
-            return byStore.GetEnumerator();
+            byStore[store] = id;
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return GetEnumerator();
+            return byStore.GetEnumerator();
         }
     }
 
@@ -220,7 +214,7 @@ namespace UnityEngine.Purchasing
     {
         internal readonly List<ProductDefinition> products = new List<ProductDefinition>();
 
-        public static ConfigurationBuilder Instance(IPurchasingModule first, params IPurchasingModule[] rest)
+        public static ConfigurationBuilder Instance(IPurchasingModule module)
         {
             return new ConfigurationBuilder();
         }

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -39,14 +38,14 @@ public class AchievementTests : Game
         PlayerPrefs.SetInt("Level", 1);
         Load("GameScene");
         GameOverCountDown clock = Find<GameOverCountDown>("GameManager");
-        // The level's Start adds 1: 9 s once the countdown is over.
-        clock.gameOverCountDownSeconds = 8f;
+        // The level's Start adds 1: 8 s once the countdown is over.
+        clock.gameOverCountDownSeconds = 7f;
         Engine.Run(4.5f);
         Shoot(Head, 3);
         Engine.Run(8f);
         Assert.Equal(new[] { "GameScene", "GameScene 1" }, Asked);
         Assert.Equal(5f, clock.gameOverCountDownSeconds);
-        Assert.Single(Social.Progress.Where(p => p == (DinoIDS.achievement_clever_girl, 100.0)));
+        Assert.Single(Social.Progress, p => p == (DinoIDS.achievement_clever_girl, 100.0));
         Assert.Empty(Engine.Errors);
     }
 }

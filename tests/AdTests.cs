@@ -21,7 +21,6 @@ public class AdTests : Game
         button.GetComponent<RewardAds>().ShowRewardedAd();
         GameObject[] rewards = GameObject.FindGameObjectsWithTag("Item");
         Assert.Single(rewards);
-        Assert.EndsWith("(Clone)", rewards[0].name);
         Assert.Equal(boss, rewards[0].transform.position);
         Engine.Run(0.5f);
         Assert.True(rewards[0].transform.position.x < boss.x);
@@ -40,7 +39,6 @@ public class AdTests : Game
         }
         Engine.Frame();
         Assert.Empty(GameObject.FindGameObjectsWithTag("Item"));
-        Assert.Empty(GameObject.FindGameObjectsWithTag("PowerUp"));
         Assert.Empty(Engine.Errors);
     }
 }

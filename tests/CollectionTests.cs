@@ -79,6 +79,13 @@ public class CollectionTests : Game
         }
         Assert.Equal("3/3", screen.noDinos.text);
         Assert.True(screen.buttonStart.interactable);
+        // Select on a picked dino takes it out again.
+        screen.Select();
+        Assert.Equal("2/3", screen.noDinos.text);
+        Assert.Equal("use", screen.infd.transform.GetChild(15).GetChild(0).GetComponent<Text>().text);
+        Assert.False(screen.buttonStart.interactable);
+        Assert.DoesNotContain(2, Find<Dinnos>("Dinnos").ListSelectedD);
+        screen.Select();
         Assert.Equal(new[] { 1, 2, 15 }, Find<Dinnos>("Dinnos").ListSelectedD.OrderBy(d => d));
 
         Play("GameScene", 1);

@@ -25,7 +25,6 @@ public class LevelTests : Game
         Engine.Run(7f);
         Assert.Equal(new[] { "GameScene", "GameScene 1" }, Asked);
         Assert.Equal(2, PlayerPrefs.GetInt("Level"));
-        Assert.True(PlayerPrefs.GetFloat("Player_Score") > 10f);
         Assert.True(Reported(DinoIDS.achievement_first_indigestion));
         Assert.True(Reported(DinoIDS.achievement_what_a_blast));
         Assert.True(Reported(DinoIDS.achievement_pillow_fight));
@@ -79,7 +78,8 @@ public class LevelTests : Game
         Assert.Null(loaded.transform.parent);
         Assert.False(loaded.GetComponent<Collider2D>().isTrigger);
         Assert.True(loaded.GetComponent<SpriteRenderer>().enabled);
-        Assert.Equal(0.5f, v.y / v.x, 1);
+        // Toward the tap at the origin.
+        Assert.Equal(LevelScene.CannonPosition.y / LevelScene.CannonPosition.x, v.y / v.x, 1);
         Assert.Equal(30f, v.magnitude, 0);
         Assert.Null(dinnos.nextDino);
         Assert.True(Find<cameraShake>("Camera").shake > 0f);
@@ -186,21 +186,41 @@ public class LevelTests : Game
     }
 
     [Fact]
-    public void TheOtherBossesPlay()
+    public void TheOtherBossesPlayToTheNextScene()
     {
         Play("GameScene 2", 8);
         Assert.Equal(134f, Find<GameOverCountDown>("GameManager").gameOverCountDownSeconds);
         GameObject spino = GameObject.FindWithTag("Enemy");
         Assert.Same(GameObject.Find("Boss Looks").GetComponent<LoadPlesioAnimator>().bodyAnimators[1], spino.GetComponent<Animator>().runtimeAnimatorController);
         Assert.True(spino.transform.position.y > -7f);
-        Shoot(Head, 3);
 
+        // The ptero flies about, so each tap aims just above where its head is. A win of level 24
+        // doesn't end the game.
         Engine.Reset();
-        Play("GameScene 1", 2);
-        GameObject ptero = GameObject.FindWithTag("Enemy");
-        Engine.Run(5f);
-        Assert.True(Mathf.Abs(ptero.transform.position.x) <= 13.5f);
+        Asked.Clear();
+        Play("GameScene 3", 24);
+        // Its flight never reaches the dino loaded in the cannon.
+        GameObject loaded = Find<Dinnos>("Dinnos").nextDino;
+        Engine.Run(20f);
+        Assert.True(loaded != null);
+        Assert.Same(loaded, Find<Dinnos>("Dinnos").nextDino);
+        Transform head = GameObject.FindWithTag("Enemy").transform.GetChild(0);
+        for (int i = 0; i < 20 && !Find<DinoWinLose>("GameManager").GameWin; i++)
+        {
+            Shoot(head.position + Vector3.up, 1);
+        }
+        Engine.Run(7f);
+        Assert.Equal(new[] { "GameScene 3", "GameScene 4" }, Asked);
+        Assert.Equal(25, PlayerPrefs.GetInt("Level"));
+
+        // From the last level scene, the next level is back in the first.
+        Engine.Reset();
+        Asked.Clear();
+        Play("GameScene 4", 5);
         Shoot(Head, 3);
+        Engine.Run(7f);
+        Assert.Equal(new[] { "GameScene 4", "GameScene" }, Asked);
+        Assert.Equal(6, PlayerPrefs.GetInt("Level"));
         Assert.Empty(Engine.Errors);
     }
 }

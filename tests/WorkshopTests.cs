@@ -119,6 +119,28 @@ public class WorkshopTests : Game
     }
 
     [Fact]
+    public void ARecipeWithASecondItemNeedsEnoughOfBoth()
+    {
+        PlayerPrefs.SetInt("Item[4]", 5);
+        PlayerPrefs.SetInt("Item[0]", 1);
+        Load("Workshop");
+        Engine.Frame();
+        crafts[20].idreq2 = 0;
+        crafts[20].reqItem2 = 2;
+        crafts[20].craftCannon();
+        Assert.False(Crafted(crafts[20]));
+        Assert.Equal(5, PlayerPrefs.GetInt("Item[4]"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Item[0]"));
+
+        PlayerPrefs.SetInt("Item[0]", 3);
+        crafts[20].craftCannon();
+        Assert.True(Crafted(crafts[20]));
+        Assert.Equal(3, PlayerPrefs.GetInt("Item[4]"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Item[0]"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void AllCannonsAchievementOnlyWhenAllTwentyAreCraftedAndOnce()
     {
         for (int i = 1; i < 20; i++) PlayerPrefs.SetInt("craft" + i, i == 1 ? 0 : 1);
