@@ -32,9 +32,8 @@ public class BarraHambre : MonoBehaviour {
         if (Hungry >= 100)
             GameObject.Find("Death").GetComponent<GameOverMouth>().GameOver();
         
-        // A new WaitWin coroutine starts every frame while hunger is 0 or below, so its steps run
-        // many times.
-        if (Hungry <= 0)
+        // WaitWin sets GameOver at once, so a win starts it only once.
+        if (Hungry <= 0 && !GameOver)
             this.StartCoroutine(WaitWin());
       
 	}
@@ -48,6 +47,7 @@ public class BarraHambre : MonoBehaviour {
 
     IEnumerator WaitWin()
     {
+        GameOver = true;
         GameObject.Find("GameManager").GetComponent<DinoWinLose>().GameWin = true;
         GameObject.Find("GameManager").GetComponent<GameOverCountDown>().start = false;
         yield return new WaitForSeconds(3);

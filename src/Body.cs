@@ -73,9 +73,8 @@ public class Body : MonoBehaviour {
 			}
 		} 
 
-		if (flag == 1) {
-			// Started every frame while flag is 1, so several timers run and the first to end
-			// clears the state.
+		if (flag == 1 && !transform.GetChild(1).gameObject.activeSelf) {
+			// The ice child shows until StopTiempo ends, so each stun starts one timer.
 			StartCoroutine(StopTiempo());
 			transform.GetChild(1).gameObject.SetActive(true);
 		}

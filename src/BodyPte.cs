@@ -93,9 +93,9 @@ public class BodyPte : MonoBehaviour {
 			taleteo = 0;
 		}
 
-		// While flag stays 1, a new StopTiempo starts every frame, so the child is hidden and flag
-		// reset 10 seconds after the first frame of the stun, then again by each later one.
-		if(flag == 1){//stuned
+		// The child shows until StopTiempo hides it and resets flag 10 seconds later, so each stun
+		// starts one timer.
+		if(flag == 1 && !transform.GetChild(1).gameObject.activeSelf){//stuned
 			StartCoroutine(StopTiempo());
 			transform.GetChild(1).gameObject.SetActive(true);
 		}

@@ -53,7 +53,7 @@ public class BodySpino : MonoBehaviour {
 	}
 
 	void Update() {
-		if(flag == 1){	//If the spino is stuned
+		if(flag == 1 && !transform.GetChild(1).gameObject.activeSelf){	//If the spino is stuned
 			StartCoroutine(StopTiempo());
 			transform.GetChild(1).gameObject.SetActive(true);
 		}

@@ -117,13 +117,12 @@ public class CraftButton : MonoBehaviour {
                 numItem2 = numItem2 - reqItem2;
                 key = "Item[" + idreq2 + "]";
                 PlayerPrefs.SetInt(key, numItem2);
-                // Item 3 is spent only when slot 2 is in use.
-                if (idreq3 != -1)
-                {
-                    numItem3 = numItem3 - reqItem3;
-                    key = "Item[" + idreq3 + "]";
-                    PlayerPrefs.SetInt(key, numItem3);
-                }
+            }
+            if (idreq3 != -1)
+            {
+                numItem3 = numItem3 - reqItem3;
+                key = "Item[" + idreq3 + "]";
+                PlayerPrefs.SetInt(key, numItem3);
             }
         }
     }

@@ -22,7 +22,8 @@ public class GameOverCountDown : MonoBehaviour {
 		else
 			displayTime = false;
 		// Keeps the original text colour so the blink can return to it.
-		startColor = GameObject.Find("Level Timer").GetComponent<Text>().color;
+		if (displayTime)
+			startColor = GameObject.Find("Level Timer").GetComponent<Text>().color;
 	}
 
 	// Update is called once per frame
@@ -42,7 +43,7 @@ public class GameOverCountDown : MonoBehaviour {
 				}
 				// In the last ten seconds, even seconds show red and odd ones the original
 				// colours, so the clock blinks.
-				if (gameOverCountDownSeconds <= 10 && gameOverCountDownSeconds > 0) {
+				if (displayTime && gameOverCountDownSeconds <= 10 && gameOverCountDownSeconds > 0) {
 					if (gameOverCountDownSeconds % 2 == 0) {
 						GameObject.Find("Level Timer").GetComponent<Text>().color = Color.red;
 						GameObject.Find("Level Timer Clock").GetComponent<Image>().color = new Color(0.7f,0.4f,0.4f,1);

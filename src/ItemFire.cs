@@ -13,7 +13,7 @@ public class ItemFire : MonoBehaviour {
     float y;
 
     int flag;
-    int flag2 = 1;
+    int flag2 = 0;
 
 	// Use this for initialization
 	void Start () {
@@ -51,7 +51,7 @@ public class ItemFire : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        // Runs only while flag2 is 0. nextTime starts at 0, so the first tick is immediate and the
+        // Runs while flag2 is 0. nextTime starts at 0, so the first tick is immediate and the
         // second, 7 s later, brings contador from 2 to 0 and destroys the object.
         if (flag2 == 0 && Time.time > nextTime)
         {

@@ -70,7 +70,7 @@ public class ItemTap : MonoBehaviour {
                     // A miss gives a null tag.
                     RaycastHit2D hitInfo = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
                     string names = hitInfo.collider != null ? hitInfo.collider.tag : null;
-                    if (names == "Item")
+                    if (names == "Item" && hitInfo.collider.gameObject == gameObject)
                     {
 
 
@@ -96,6 +96,7 @@ public class ItemTap : MonoBehaviour {
                         }
 
                         StartCoroutine(tiempo());
+                        break;
                     }
                 }
             }
@@ -106,7 +107,8 @@ public class ItemTap : MonoBehaviour {
     {
         RaycastHit2D hitInfo = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
         string names = hitInfo.collider.tag;
-        if (names == "Item")
+        // On a touch screen the tap also comes as a mouse press; Update has taken it.
+        if (names == "Item" && Input.touchCount == 0)
         {
             print("First line");
 

@@ -30,7 +30,7 @@ public class Neblina_fondo : MonoBehaviour {
 		if (lado == 1) {
 				if (band == 1) {
 					transform.Translate (new Vector2 (-vel, vel) * Time.deltaTime);
-					if (x >= -5.6f && y >= -1.1f)
+					if (x <= -5.6f && y >= -1.1f)
 						band = 0;
 				} else {
 					transform.Translate (new Vector2 (vel, -vel) * Time.deltaTime);

@@ -43,8 +43,8 @@ public class RewardAds : MonoBehaviour
 			}
 		}
 		else {
-			// The upper bound is exclusive, so the last item in Items is never picked.
-			itemsProb = Random.Range( 0, itemList.Items.Count - 1);
+			// The upper bound is exclusive, so every item in Items can be picked.
+			itemsProb = Random.Range( 0, itemList.Items.Count);
 			dinoItem = itemList.Items[itemsProb];
 		}
 

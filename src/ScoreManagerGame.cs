@@ -3,8 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Like ScoreManager, but unlocks RecordPoints only when the key was never set and submits no
-/// highscore.
+/// Like ScoreManager, but submits no highscore.
 /// </summary>
 public class ScoreManagerGame : MonoBehaviour 
 {
@@ -38,8 +37,8 @@ public class ScoreManagerGame : MonoBehaviour
 		score += timeLeft + levelPoints;
 		PlayerPrefs.SetFloat ("Player_Score", score);
 
-		// At 50 points and above this writes the key, which makes the check below skip on later
-		// calls.
+		// Sets the RecordPoints flag without calling the unlock; the unlock call happens only
+		// above 666.
 		if (score >= 50) {
 			PlayerPrefs.SetInt ("RecordPoints", 1);
 		}
@@ -86,9 +85,7 @@ public class ScoreManagerGame : MonoBehaviour
 			{
 				scoreReady = true;
 				CalculateScore(GameObject.Find("GameManager").GetComponent<GameOverCountDown>().gameOverCountDownSeconds, PlayerPrefs.GetInt("Level") * 10);
-				// HasKey is checked after CalculateScore may have already set the key at 50, so
-				// the unlock here runs only if that did not happen.
-				if ( !PlayerPrefs.HasKey("RecordPoints") && (int)PlayerPrefs.GetFloat ("Player_Score") > 666) {
+				if ((int)PlayerPrefs.GetFloat ("Player_Score") > 666) {
 					PlayerPrefs.SetInt ("RecordPoints", 1);
 					// This looks up an object named Manager, while the other score scripts use
 					// GameManager.

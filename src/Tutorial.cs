@@ -50,8 +50,8 @@ public class Tutorial : MonoBehaviour {
     IEnumerator Wait()
     {
         manitaShoot.SetActive(false);
-        GetComponent<DinoWinLose>().SetGameOver(false);
         yield return new WaitForSeconds(1);
+        GetComponent<DinoWinLose>().SetGameOver(false);
         manitaShoot.SetActive(false);
     }
 

@@ -56,7 +56,7 @@ void Start () {
                     // nothing.
                     RaycastHit2D hitInfo = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
                     string names = hitInfo.collider != null ? hitInfo.collider.tag : null;
-                    if (names == "PowerUp")
+                    if (names == "PowerUp" && hitInfo.collider.gameObject == gameObject)
                     {
                        
                         
@@ -83,6 +83,7 @@ void Start () {
                         }
                         GameObject.FindWithTag("Enemy").transform.GetChild(0).GetComponent<Cabeza>().flag = 1;
                         StartCoroutine(tiempo());
+                        break;
                     }
                 }
             }
@@ -100,7 +101,8 @@ void Start () {
         RaycastHit2D hitInfo = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
         string names = hitInfo.collider.tag;
 
-        if (names == "PowerUp")
+        // On a touch screen the tap also comes as a mouse press; Update has taken it.
+        if (names == "PowerUp" && Input.touchCount == 0)
         {
             AudioSource audio = GameObject.Find("Ice Sound").GetComponent<AudioSource>();
             audio.Play();

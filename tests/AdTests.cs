@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
@@ -24,6 +25,9 @@ public class AdTests : Game
         Assert.Equal(boss, rewards[0].transform.position);
         Engine.Run(0.5f);
         Assert.True(rewards[0].transform.position.x < boss.x);
+        // Any item can be the reward, the last one too.
+        ItemList items = Find<ItemList>("Items");
+        Assert.Contains(items.Items[items.Items.Count - 1], Enumerable.Range(0, 100).Select(i => button.GetComponent<RewardAds>().RewardUser()));
         Assert.Empty(Engine.Errors);
     }
 

@@ -22,7 +22,8 @@ public class LevelTests : Game
         Shoot(Head, 3);
         Assert.True(Find<DinoWinLose>("GameManager").GameWin);
         Assert.Equal(2, Find<Cabeza>("Head").flag);
-        Engine.Run(7f);
+        // Even at three frames a second, the win asks for the next level once.
+        Engine.Run(7f, 1f / 3f);
         Assert.Equal(new[] { "GameScene", "GameScene 1" }, Asked);
         Assert.Equal(2, PlayerPrefs.GetInt("Level"));
         Assert.True(Reported(DinoIDS.achievement_first_indigestion));
@@ -46,6 +47,20 @@ public class LevelTests : Game
         Engine.Run(4f);
         Assert.Equal(new[] { "GameScene", "GameOver" }, Asked);
         Assert.Equal(1, PlayerPrefs.GetInt("loseCount"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void WithoutATimerTextTheClockStillRunsOut()
+    {
+        Scenes["GameScene"] = () =>
+        {
+            LevelScene.Build("GameScene");
+            GameObject.Find("Level Timer").SetActive(false);
+        };
+        Play("GameScene", 1);
+        Engine.Run(105f);
+        Assert.Equal(new[] { "GameScene", "GameOver" }, Asked);
         Assert.Empty(Engine.Errors);
     }
 
@@ -132,10 +147,31 @@ public class LevelTests : Game
         Assert.False(dinoItem);
         Assert.Contains(10, Find<Dinnos>("Dinnos").ListAvailableD);
 
+        // A tap takes the item under it, once, and leaves the other; a drop left alone goes.
+        items.Items[0].GetComponent<ItemFire>().crearItem(items.Items[0]);
+        items.Items[1].GetComponent<ItemFire>().crearItem(items.Items[1]);
+        Engine.Run(1f);
+        GameObject[] drops = GameObject.FindGameObjectsWithTag("Item");
+        int taken = drops[0].GetComponent<ItemTap>().id;
+        Engine.Tap(drops[0].transform.position);
+        Engine.Run(1f);
+        Assert.False(drops[0]);
+        Assert.True(drops[1]);
+        Assert.Equal(1, PlayerPrefs.GetInt("Item[" + taken + "]"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Item[" + drops[1].GetComponent<ItemTap>().id + "]"));
+        Engine.Run(6f);
+        Assert.False(drops[1]);
+
+        items.Items[5].GetComponent<powerUp>().pop.tag = "Pop";
+        items.Items[5].GetComponent<ItemFire>().crearItem(items.Items[5]);
         items.Items[5].GetComponent<ItemFire>().crearItem(items.Items[5]);
         Engine.Run(1f);
-        Engine.Tap(GameObject.FindWithTag("PowerUp").transform.position);
+        GameObject[] ices = GameObject.FindGameObjectsWithTag("PowerUp");
+        Engine.Tap(ices[0].transform.position);
         Engine.Run(1f);
+        Assert.False(ices[0]);
+        Assert.True(ices[1]);
+        Assert.Equal(7, GameObject.FindGameObjectsWithTag("Pop").Length);
         GameObject boss = GameObject.FindWithTag("Enemy");
         Assert.Equal(1, boss.GetComponent<Body>().flag);
         Assert.Equal(1, Find<Cabeza>("Head").flag);
@@ -144,6 +180,28 @@ public class LevelTests : Game
         Assert.Equal(0, boss.GetComponent<Body>().flag);
         Assert.Equal(0, Find<Cabeza>("Head").flag);
         Assert.False(boss.transform.GetChild(1).gameObject.activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Theory]
+    [InlineData("GameScene")]
+    [InlineData("GameScene 1")]
+    [InlineData("GameScene 2")]
+    public void ASecondStunLastsItsTenSeconds(string scene)
+    {
+        Play(scene, 1);
+        GameObject boss = GameObject.FindWithTag("Enemy");
+        MonoBehaviour body = boss.GetComponent<Body>() ?? boss.GetComponent<BodySpino>() ?? (MonoBehaviour)boss.GetComponent<BodyPte>();
+        System.Reflection.FieldInfo flag = body.GetType().GetField("flag");
+        flag.SetValue(body, 1);
+        Engine.Run(10.5f);
+        Assert.Equal(0, flag.GetValue(body));
+        flag.SetValue(body, 1);
+        Engine.Run(3f);
+        Assert.Equal(1, flag.GetValue(body));
+        Assert.True(boss.transform.GetChild(1).gameObject.activeSelf);
+        Engine.Run(7.5f);
+        Assert.Equal(0, flag.GetValue(body));
         Assert.Empty(Engine.Errors);
     }
 

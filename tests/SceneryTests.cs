@@ -87,8 +87,8 @@ public class SceneryTests : Game
         Assert.InRange(Find<Transform>("Lava").position.x, 33f, 35f);
         Assert.Equal(8, Sprite("Lava").sortingOrder);
         Assert.True(Sprite("Aurora 2").color.a < 0.9f);
-        Assert.InRange(Find<Transform>("Fog").position.x, -1f, -0.4f);
-        Assert.InRange(Find<Transform>("Fog").position.y, -4.2f, -3.6f);
+        Assert.InRange(Find<Transform>("Fog").position.x, 3.3f, 3.9f);
+        Assert.InRange(Find<Transform>("Fog").position.y, -4.3f, -3.7f);
         Assert.Empty(Engine.Errors);
     }
 }

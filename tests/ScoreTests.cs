@@ -23,6 +23,24 @@ public class ScoreTests : Game
     }
 
     [Fact]
+    public void AScoreAbove666UnlocksTheRecordInTheGameScoreToo()
+    {
+        PlayerPrefs.SetInt("Level", 1);
+        PlayerPrefs.SetFloat("Player_Score", 600f);
+        Scenes["Score"] = () =>
+        {
+            New("GameManager").AddComponent<GameOverCountDown>();
+            New("Manager").AddComponent<AchievementMan>();
+            New("Score").AddComponent<Text>().gameObject.AddComponent<ScoreManagerGame>();
+        };
+        Load("Score");
+        Engine.Run(2.1f);
+        Assert.Equal("Score : 00710", Find<Text>("Score").text);
+        Assert.Contains((DinoIDS.achievement_what_a_beast, 100.0), Social.Progress);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void LosingShowsTheScorePostsTheHighscoreAndRetries()
     {
         PlayerPrefs.SetInt("Level", 1);

@@ -57,6 +57,9 @@ public class TutorialTests : Game
         Tap(Away);
         Assert.Equal(2, tutorial.count);
         Assert.False(tutorial.manitaShoot.activeSelf);
+        // The second shot holds the game for a second.
+        Assert.True(game.GameOver);
+        Engine.Run(0.1f);
         Assert.False(game.GameOver);
 
         // Five hits on the target end the aim: it jumps on screen a second after each hit, and is
