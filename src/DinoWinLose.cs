@@ -55,8 +55,8 @@ public class DinoWinLose : MonoBehaviour {
 
 		//Derrota
 		float t = 0f;
-		if ((bool)gameObject.GetComponent<GameOverCountDown>()) {
-			t = (float)gameObject.GetComponent<GameOverCountDown> ().gameOverCountDownSeconds;
+		if (gameObject.GetComponent<GameOverCountDown>()) {
+			t = gameObject.GetComponent<GameOverCountDown> ().gameOverCountDownSeconds;
 			// A full hunger bar re-enters this block even after blockWinLose is set. flag and
 			// launchedMusic keep the losing side effects to a single run.
 			if (hambre >= 100f || (t <= 0f && !blockWinLose)) {
