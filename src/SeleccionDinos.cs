@@ -67,9 +67,9 @@ public class SeleccionDinos : MonoBehaviour
 	/// </summary>
 	public void UpdateDino(int d)
 	{
-		int num = 0;
-		string text = string.Empty;
-		// An id outside every case leaves text empty. PlayerPrefs then reads and writes under the
+		int previous = 0;
+		string key = string.Empty;
+		// An id outside every case leaves key empty. PlayerPrefs then reads and writes under the
 		// empty key, and ChangeSticker matches no case, so no sprite changes.
 		switch (d)
 		{
@@ -77,105 +77,104 @@ public class SeleccionDinos : MonoBehaviour
 		case 15:
 		case 22:
 		case 23:
-			text = "TrikeSelect";
+			key = "TrikeSelect";
 			break;
 		case 1:
 		case 26:
 		case 27:
 		case 28:
-			text = "PachySelect";
+			key = "PachySelect";
 			break;
 		case 2:
 		case 24:
 		case 25:
-			text = "DiloSelect";
+			key = "DiloSelect";
 			break;
 		case 3:
 		case 21:
-			text = "PteroSelect";
+			key = "PteroSelect";
 			break;
 		case 4:
 		case 8:
 		case 9:
-			text = "BrontoSelect";
+			key = "BrontoSelect";
 			break;
 		case 5:
 		case 40:
 		case 41:
 		case 42:
-			text = "CompiSelect";
+			key = "CompiSelect";
 			break;
 		case 6:
 		case 10:
 		case 11:
-			text = "ParaSelect";
+			key = "ParaSelect";
 			break;
 		case 7:
 		case 12:
 		case 13:
 		case 14:
-			text = "VeloSelect";
+			key = "VeloSelect";
 			break;
 		case 17:
 		case 18:
 		case 19:
 		case 20:
-			text = "GalliSelect";
+			key = "GalliSelect";
 			break;
 		case 29:
 		case 46:
 		case 47:
 		case 48:
-			text = "EstegoSelect";
+			key = "EstegoSelect";
 			break;
 		case 30:
 		case 34:
 		case 35:
-			text = "DodoSelect";
+			key = "DodoSelect";
 			break;
 		case 16:
 		case 31:
 		case 45:
-			text = "AnkySelect";
+			key = "AnkySelect";
 			break;
 		case 32:
 		case 33:
 		case 43:
 		case 44:
-			text = "ProtoSelect";
+			key = "ProtoSelect";
 			break;
 		case 36:
 		case 37:
 		case 38:
 		case 39:
-			text = "CoeloSelect";
+			key = "CoeloSelect";
 			break;
 		case 49:
 		case 50:
 		case 51:
-			text = "ArcheSelect";
+			key = "ArcheSelect";
 			break;
 		}
 		// If the creature was already picked under its previous variant, that entry is swapped for
 		// the new id. This keeps one pick per creature and leaves the count and the start state as
 		// they were.
-		if (PlayerPrefs.HasKey(text))
+		if (PlayerPrefs.HasKey(key))
 		{
-			num = PlayerPrefs.GetInt(text);
-			if (this.dinnos.ListSelectedD.Contains(num))
+			previous = PlayerPrefs.GetInt(key);
+			if (this.dinnos.ListSelectedD.Contains(previous))
 			{
-				this.dinnos.ListSelectedD.Remove(num);
+				this.dinnos.ListSelectedD.Remove(previous);
 				this.dinnos.ListSelectedD.Add(d);
 			}
 		}
 		// The save happens after the swap because the swap needs the old stored id. Writing first
-		// would make num equal d, and the old pick would stay in the list.
-		PlayerPrefs.SetInt(text, d);
-		num = d;
+		// would make previous equal d, and the old pick would stay in the list.
+		PlayerPrefs.SetInt(key, d);
 		// infd.dinoSelect is the id that the next Select() call adds or removes, so it must hold
 		// the variant just chosen.
-		this.infd.dinoSelect = num;
-		this.ChangeSticker(num);
+		this.infd.dinoSelect = d;
+		this.ChangeSticker(d);
 	}
 
 	/// <summary>
@@ -186,7 +185,7 @@ public class SeleccionDinos : MonoBehaviour
 	/// </summary>
 	private void ListDinos()
 	{
-		int num = 0;
+		int variant = 0;
 		// When several variants of one creature are unlocked, each loop pass repeats the same slot
 		// work and sets the same saved sticker, so the repeats are harmless.
 		for (int i = 0; i < this.dinnos.ListAvailableD.Count; i++)
@@ -199,11 +198,11 @@ public class SeleccionDinos : MonoBehaviour
 			case 23:
 				if (PlayerPrefs.HasKey("TrikeSelect"))
 				{
-					num = PlayerPrefs.GetInt("TrikeSelect");
+					variant = PlayerPrefs.GetInt("TrikeSelect");
 				}
 				else
 				{
-					num = this.dinnos.ListAvailableD[i];
+					variant = this.dinnos.ListAvailableD[i];
 				}
 				this.DinosList.transform.GetChild(0).GetComponent<Image>().sprite = this.available;
 				this.DinosList.transform.GetChild(0).GetComponent<Button>().enabled = true;
@@ -214,11 +213,11 @@ public class SeleccionDinos : MonoBehaviour
 			case 28:
 				if (PlayerPrefs.HasKey("PachySelect"))
 				{
-					num = PlayerPrefs.GetInt("PachySelect");
+					variant = PlayerPrefs.GetInt("PachySelect");
 				}
 				else
 				{
-					num = this.dinnos.ListAvailableD[i];
+					variant = this.dinnos.ListAvailableD[i];
 				}
 				this.DinosList.transform.GetChild(5).GetComponent<Image>().sprite = this.available;
 				this.DinosList.transform.GetChild(5).GetComponent<Button>().enabled = true;
@@ -228,11 +227,11 @@ public class SeleccionDinos : MonoBehaviour
 			case 25:
 				if (PlayerPrefs.HasKey("DiloSelect"))
 				{
-					num = PlayerPrefs.GetInt("DiloSelect");
+					variant = PlayerPrefs.GetInt("DiloSelect");
 				}
 				else
 				{
-					num = this.dinnos.ListAvailableD[i];
+					variant = this.dinnos.ListAvailableD[i];
 				}
 				this.DinosList.transform.GetChild(13).GetComponent<Image>().sprite = this.available;
 				this.DinosList.transform.GetChild(13).GetComponent<Button>().enabled = true;
@@ -241,11 +240,11 @@ public class SeleccionDinos : MonoBehaviour
 			case 21:
 				if (PlayerPrefs.HasKey("PteroSelect"))
 				{
-					num = PlayerPrefs.GetInt("PteroSelect");
+					variant = PlayerPrefs.GetInt("PteroSelect");
 				}
 				else
 				{
-					num = this.dinnos.ListAvailableD[i];
+					variant = this.dinnos.ListAvailableD[i];
 				}
 				this.DinosList.transform.GetChild(12).GetComponent<Image>().sprite = this.available;
 				this.DinosList.transform.GetChild(12).GetComponent<Button>().enabled = true;
@@ -255,11 +254,11 @@ public class SeleccionDinos : MonoBehaviour
 			case 9:
 				if (PlayerPrefs.HasKey("BrontoSelect"))
 				{
-					num = PlayerPrefs.GetInt("BrontoSelect");
+					variant = PlayerPrefs.GetInt("BrontoSelect");
 				}
 				else
 				{
-					num = this.dinnos.ListAvailableD[i];
+					variant = this.dinnos.ListAvailableD[i];
 				}
 				this.DinosList.transform.GetChild(1).GetComponent<Image>().sprite = this.available;
 				this.DinosList.transform.GetChild(1).GetComponent<Button>().enabled = true;
@@ -270,11 +269,11 @@ public class SeleccionDinos : MonoBehaviour
 			case 42:
 				if (PlayerPrefs.HasKey("CompiSelect"))
 				{
-					num = PlayerPrefs.GetInt("CompiSelect");
+					variant = PlayerPrefs.GetInt("CompiSelect");
 				}
 				else
 				{
-					num = this.dinnos.ListAvailableD[i];
+					variant = this.dinnos.ListAvailableD[i];
 				}
 				this.DinosList.transform.GetChild(14).GetComponent<Image>().sprite = this.available;
 				this.DinosList.transform.GetChild(14).GetComponent<Button>().enabled = true;
@@ -284,11 +283,11 @@ public class SeleccionDinos : MonoBehaviour
 			case 11:
 				if (PlayerPrefs.HasKey("ParaSelect"))
 				{
-					num = PlayerPrefs.GetInt("ParaSelect");
+					variant = PlayerPrefs.GetInt("ParaSelect");
 				}
 				else
 				{
-					num = this.dinnos.ListAvailableD[i];
+					variant = this.dinnos.ListAvailableD[i];
 				}
 				this.DinosList.transform.GetChild(10).GetComponent<Image>().sprite = this.available;
 				this.DinosList.transform.GetChild(10).GetComponent<Button>().enabled = true;
@@ -299,11 +298,11 @@ public class SeleccionDinos : MonoBehaviour
 			case 14:
 				if (PlayerPrefs.HasKey("VeloSelect"))
 				{
-					num = PlayerPrefs.GetInt("VeloSelect");
+					variant = PlayerPrefs.GetInt("VeloSelect");
 				}
 				else
 				{
-					num = this.dinnos.ListAvailableD[i];
+					variant = this.dinnos.ListAvailableD[i];
 				}
 				this.DinosList.transform.GetChild(11).GetComponent<Image>().sprite = this.available;
 				this.DinosList.transform.GetChild(11).GetComponent<Button>().enabled = true;
@@ -314,11 +313,11 @@ public class SeleccionDinos : MonoBehaviour
 			case 20:
 				if (PlayerPrefs.HasKey("GalliSelect"))
 				{
-					num = PlayerPrefs.GetInt("GalliSelect");
+					variant = PlayerPrefs.GetInt("GalliSelect");
 				}
 				else
 				{
-					num = this.dinnos.ListAvailableD[i];
+					variant = this.dinnos.ListAvailableD[i];
 				}
 				this.DinosList.transform.GetChild(4).GetComponent<Image>().sprite = this.available;
 				this.DinosList.transform.GetChild(4).GetComponent<Button>().enabled = true;
@@ -329,11 +328,11 @@ public class SeleccionDinos : MonoBehaviour
 			case 48:
 				if (PlayerPrefs.HasKey("EstegoSelect"))
 				{
-					num = PlayerPrefs.GetInt("EstegoSelect");
+					variant = PlayerPrefs.GetInt("EstegoSelect");
 				}
 				else
 				{
-					num = this.dinnos.ListAvailableD[i];
+					variant = this.dinnos.ListAvailableD[i];
 				}
 				this.DinosList.transform.GetChild(8).GetComponent<Image>().sprite = this.available;
 				this.DinosList.transform.GetChild(8).GetComponent<Button>().enabled = true;
@@ -343,11 +342,11 @@ public class SeleccionDinos : MonoBehaviour
 			case 35:
 				if (PlayerPrefs.HasKey("DodoSelect"))
 				{
-					num = PlayerPrefs.GetInt("DodoSelect");
+					variant = PlayerPrefs.GetInt("DodoSelect");
 				}
 				else
 				{
-					num = this.dinnos.ListAvailableD[i];
+					variant = this.dinnos.ListAvailableD[i];
 				}
 				this.DinosList.transform.GetChild(3).GetComponent<Image>().sprite = this.available;
 				this.DinosList.transform.GetChild(3).GetComponent<Button>().enabled = true;
@@ -357,11 +356,11 @@ public class SeleccionDinos : MonoBehaviour
 			case 45:
 				if (PlayerPrefs.HasKey("AnkySelect"))
 				{
-					num = PlayerPrefs.GetInt("AnkySelect");
+					variant = PlayerPrefs.GetInt("AnkySelect");
 				}
 				else
 				{
-					num = this.dinnos.ListAvailableD[i];
+					variant = this.dinnos.ListAvailableD[i];
 				}
 				this.DinosList.transform.GetChild(7).GetComponent<Image>().sprite = this.available;
 				this.DinosList.transform.GetChild(7).GetComponent<Button>().enabled = true;
@@ -372,11 +371,11 @@ public class SeleccionDinos : MonoBehaviour
 			case 44:
 				if (PlayerPrefs.HasKey("ProtoSelect"))
 				{
-					num = PlayerPrefs.GetInt("ProtoSelect");
+					variant = PlayerPrefs.GetInt("ProtoSelect");
 				}
 				else
 				{
-					num = this.dinnos.ListAvailableD[i];
+					variant = this.dinnos.ListAvailableD[i];
 				}
 				this.DinosList.transform.GetChild(6).GetComponent<Image>().sprite = this.available;
 				this.DinosList.transform.GetChild(6).GetComponent<Button>().enabled = true;
@@ -387,11 +386,11 @@ public class SeleccionDinos : MonoBehaviour
 			case 39:
 				if (PlayerPrefs.HasKey("CoeloSelect"))
 				{
-					num = PlayerPrefs.GetInt("CoeloSelect");
+					variant = PlayerPrefs.GetInt("CoeloSelect");
 				}
 				else
 				{
-					num = this.dinnos.ListAvailableD[i];
+					variant = this.dinnos.ListAvailableD[i];
 				}
 				this.DinosList.transform.GetChild(2).GetComponent<Image>().sprite = this.available;
 				this.DinosList.transform.GetChild(2).GetComponent<Button>().enabled = true;
@@ -401,19 +400,19 @@ public class SeleccionDinos : MonoBehaviour
 			case 51:
 				if (PlayerPrefs.HasKey("ArcheSelect"))
 				{
-					num = PlayerPrefs.GetInt("ArcheSelect");
+					variant = PlayerPrefs.GetInt("ArcheSelect");
 				}
 				else
 				{
-					num = this.dinnos.ListAvailableD[i];
+					variant = this.dinnos.ListAvailableD[i];
 				}
 				this.DinosList.transform.GetChild(9).GetComponent<Image>().sprite = this.available;
 				this.DinosList.transform.GetChild(9).GetComponent<Button>().enabled = true;
 				break;
 			}
-			// num keeps its value from the last matched case. An id matching no case therefore
+			// variant keeps its value from the last matched case. An id matching no case therefore
 			// redraws the previous creature's sticker, or id 0 on the first pass.
-			this.ChangeSticker(num);
+			this.ChangeSticker(variant);
 		}
 	}
 
@@ -851,7 +850,7 @@ public class SeleccionDinos : MonoBehaviour
 			this.dinnos.ListSelectedD.Remove(this.infd.dinoSelect);
 			// Child 15 of infd holds the toggle button's label. It is set to the localized word
 			// for the action that the next press will do.
-			this.infd.gameObject.transform.GetChild(15).GetChild(0).GetComponent<Text>().text = base.GetComponent<traduceme>().UpdateThisWord("use");
+			this.infd.gameObject.transform.GetChild(15).GetChild(0).GetComponent<Text>().text = GetComponent<traduceme>().UpdateThisWord("use");
 			this.ChangeSelectImage(this.infd.dinoSelect, false);
 		}
 		else
@@ -859,15 +858,10 @@ public class SeleccionDinos : MonoBehaviour
 			// Adding has no upper limit, so the count can go past topNum. The start button is
 			// enabled only while the count equals topNum exactly.
 			this.dinnos.ListSelectedD.Add(this.infd.dinoSelect);
-			this.infd.gameObject.transform.GetChild(15).GetChild(0).GetComponent<Text>().text = base.GetComponent<traduceme>().UpdateThisWord("remove");
+			this.infd.gameObject.transform.GetChild(15).GetChild(0).GetComponent<Text>().text = GetComponent<traduceme>().UpdateThisWord("remove");
 			this.ChangeSelectImage(this.infd.dinoSelect, true);
 		}
-		this.noDinos.text = string.Concat(new object[]
-		{
-			this.dinnos.ListSelectedD.Count,
-			"/",
-			this.topNum
-		});
+		this.noDinos.text = this.dinnos.ListSelectedD.Count + "/" + this.topNum;
 		// flag2 set to 1 stops the blinking from Update and ChangeColor, leaving the counter
 		// steady in yellow and bold.
 		if (this.dinnos.ListSelectedD.Count == this.topNum)
@@ -904,12 +898,7 @@ public class SeleccionDinos : MonoBehaviour
 		// topNum is forced to 3 here and overrides any inspector value. The "n/3" label and the
 		// start button both compare against it.
 		this.topNum = 3;
-		this.noDinos.text = string.Concat(new object[]
-		{
-			this.dinnos.ListSelectedD.Count,
-			"/",
-			this.topNum
-		});
+		this.noDinos.text = this.dinnos.ListSelectedD.Count + "/" + this.topNum;
 		// Milestones are checked every time this screen loads; each PlayerPrefs flag is set before
 		// its achievement call so a later load never repeats it. The 30 check sits inside the 15
 		// branch, which holds because a count of 30 or more is also at least 15.
@@ -933,7 +922,6 @@ public class SeleccionDinos : MonoBehaviour
 			PlayerPrefs.SetInt("DinoUnlock", 1);
 			GameObject.Find("Manager").GetComponent<AchievementMan>().UnlockDinoUnlock();
 		}
-		yield break;
 	}
 
 	/// <summary>
@@ -959,6 +947,5 @@ public class SeleccionDinos : MonoBehaviour
 				this.band = 0;
 			}
 		}
-		yield break;
 	}
 }
