@@ -157,10 +157,10 @@ public class BodyPte : MonoBehaviour {
 					// flag2 == 1 means the enemy must first be placed at its entry point; the next
 					// frames move it in.
 					if(flag2 == 1){ //Go to the side after beign destroyed
-						float num = transform.localScale.x;
+						float scaleX = transform.localScale.x;
 						// Negating localScale.x mirrors the sprite; the exit branches reset scale
 						// to (1,1,1) before the next entry so the flip starts from a known sign.
-						transform.localScale = new Vector3(-num, 1, 1);
+						transform.localScale = new Vector3(-scaleX, 1, 1);
 						transform.Rotate(0, 0, -90);
 						PosicionarPtero(-24, 6);
 						flag2 = 0;
@@ -185,8 +185,8 @@ public class BodyPte : MonoBehaviour {
 				case 2:	//Left/Down
 					if(flag2 == 1){
 						transform.Rotate(0, 0, 0);
-						float num = transform.localScale.x;
-						transform.localScale = new Vector3(-num, 1, 1);
+						float scaleX = transform.localScale.x;
+						transform.localScale = new Vector3(-scaleX, 1, 1);
 						PosicionarPtero(-24, -5);
 						flag2 = 0;
 						up = 0;
