@@ -58,14 +58,14 @@ public class ScoreManager : MonoBehaviour
 	{
 		// One extra digit on top of the real length, so the fake runs one digit longer than the
 		// real score.
-		int[] arrayTimeLeft = new int[digitsNumber + 1]; 
+		int[] randomDigits = new int[digitsNumber + 1]; 
 		string res = string.Empty;
 
 		//Obtains a random digit do display on the Text.
 		for (int i = 0; i < digitsNumber + 1; i++) 
 		{
-			arrayTimeLeft [i] = Random.Range (0, 10);
-			res = res + arrayTimeLeft [i];
+			randomDigits [i] = Random.Range (0, 10);
+			res = res + randomDigits [i];
 		}
 		//Displays the Text.
 		this.GetComponent<Text> ().text = "Score : 00"+ res;

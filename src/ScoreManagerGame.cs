@@ -50,12 +50,12 @@ public class ScoreManagerGame : MonoBehaviour
 	//displayFakeScoreText() : Shows a random series of numbers on the Score Text.
 	void displayFakeScoreText()
 	{
-		int[] arrayTimeLeft = new int[digitsNumber + 1]; 
+		int[] randomDigits = new int[digitsNumber + 1]; 
 		string res = string.Empty;
 		for (int i = 0; i < digitsNumber + 1; i++) 
 		{
-			arrayTimeLeft [i] = Random.Range (0, 10);
-			res = res + arrayTimeLeft [i];
+			randomDigits [i] = Random.Range (0, 10);
+			res = res + randomDigits [i];
 		}
 		this.GetComponent<Text> ().text = "Score : 00"+ res;
 	}
@@ -85,7 +85,7 @@ public class ScoreManagerGame : MonoBehaviour
 			{
 				scoreReady = true;
 				CalculateScore(GameObject.Find("GameManager").GetComponent<GameOverCountDown>().gameOverCountDownSeconds, PlayerPrefs.GetInt("Level") * 10);
-				if ((int)PlayerPrefs.GetFloat ("Player_Score") > 666) {
+				if ((int)PlayerPrefs.GetFloat ("Player_Score") > ScoreManager.theNumberOfTheBeast) {
 					PlayerPrefs.SetInt ("RecordPoints", 1);
 					// This looks up an object named Manager, while the other score scripts use
 					// GameManager.
