@@ -34,9 +34,9 @@ public class CraftButton : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        string c = "craft" + IDCraft;
-        int d = PlayerPrefs.GetInt(c);
-        if (d == 1)
+        string craftKey = "craft" + IDCraft;
+        int crafted = PlayerPrefs.GetInt(craftKey);
+        if (crafted == 1)
         {
             gameObject.transform.GetChild(5).gameObject.SetActive(false);
             gameObject.transform.GetChild(2).gameObject.SetActive(false);
@@ -45,10 +45,10 @@ public class CraftButton : MonoBehaviour {
 
             // The selected-cannon key is numbered one higher than IDCraft, so craft1 pairs with
             // Cannon2.
-            int a = IDCraft + 1;
-            string b = "Cannon" + a;
-            int f = PlayerPrefs.GetInt(b);
-            if (f == 1)
+            int cannonNumber = IDCraft + 1;
+            string cannonKey = "Cannon" + cannonNumber;
+            int selected = PlayerPrefs.GetInt(cannonKey);
+            if (selected == 1)
             {
                 // Shows the check mark when this cannon is the selected one.
                 gameObject.transform.GetChild(3).gameObject.transform.GetChild(0).gameObject.SetActive(true);
@@ -85,13 +85,13 @@ public class CraftButton : MonoBehaviour {
         // is read as 0.
         if (numItem1 >= reqItem1 && numItem2 >= reqItem2 && numItem3 >= reqItem3)
         {
-            AudioSource ad = GetComponent<AudioSource>();
-            ad.clip = crafSound;
-            ad.Play();
+            AudioSource audioSource = GetComponent<AudioSource>();
+            audioSource.clip = crafSound;
+            audioSource.Play();
 
-            string c = "craft" + IDCraft;
+            string craftKey = "craft" + IDCraft;
             // Marks this craft as done so later Start calls show the crafted state.
-            PlayerPrefs.SetInt(c, 1);
+            PlayerPrefs.SetInt(craftKey, 1);
             this.gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
             this.gameObject.transform.GetChild(1).gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
 
@@ -105,8 +105,8 @@ public class CraftButton : MonoBehaviour {
 
             // This key starts with a lowercase c, so it does not touch the Cannon keys used for
             // selection.
-            string b = "cannon" + IDCraft;
-            PlayerPrefs.SetInt(b, 1);
+            string cannonKey = "cannon" + IDCraft;
+            PlayerPrefs.SetInt(cannonKey, 1);
 
             numItem1 = numItem1 - reqItem1;
             key = "Item[" + idreq1 + "]";
@@ -132,19 +132,19 @@ public class CraftButton : MonoBehaviour {
     /// </summary>
     public void CountCannons()
     {
-        int full = 0;
+        int missing = 0;
         for (int i = 1; i <= 20; i++)
         {
-            string c = "craft" + i;
-            int d = PlayerPrefs.GetInt(c);
-            if (d == 0)
+            string craftKey = "craft" + i;
+            int crafted = PlayerPrefs.GetInt(craftKey);
+            if (crafted == 0)
             {
-                full = 1;
+                missing = 1;
                 Debug.Log("Lista no completa");
             }
         }
 
-        if (full == 0) // Desbloquear logro
+        if (missing == 0) // Desbloquear logro
         {
             Debug.Log("Tienes todos los cañones, logro desbloqueado");
             // The AllCannos pref keeps the unlock to one call.
@@ -161,12 +161,12 @@ public class CraftButton : MonoBehaviour {
     /// </summary>
     public void CraftProcces()
     {
-        AudioSource ad = GetComponent<AudioSource>();
-        ad.clip = crafSound;
-        ad.Play();
+        AudioSource audioSource = GetComponent<AudioSource>();
+        audioSource.clip = crafSound;
+        audioSource.Play();
 
-        string c = "craft" + IDCraft;
-        PlayerPrefs.SetInt(c, 1);
+        string craftKey = "craft" + IDCraft;
+        PlayerPrefs.SetInt(craftKey, 1);
         this.gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
         this.gameObject.transform.GetChild(1).gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
 
@@ -178,7 +178,7 @@ public class CraftButton : MonoBehaviour {
         gameObject.transform.GetChild(4).gameObject.SetActive(false);
         gameObject.transform.GetChild(5).gameObject.SetActive(false);
 
-        string b = "cannon" + IDCraft;
-        PlayerPrefs.SetInt(b, 1);
+        string cannonKey = "cannon" + IDCraft;
+        PlayerPrefs.SetInt(cannonKey, 1);
     }
 }

@@ -12,8 +12,8 @@ public class CraftSelect : MonoBehaviour {
         {
             for (int i = 1; i <= 21; i++)
             {
-                string c = "cannon" + i;
-                PlayerPrefs.SetInt(c, 0);
+                string cannonKey = "cannon" + i;
+                PlayerPrefs.SetInt(cannonKey, 0);
             }
 
             PlayerPrefs.SetInt("cannon", 1);

@@ -9,8 +9,8 @@ public class GameControllerCannons : MonoBehaviour {
         if (!PlayerPrefs.HasKey("Cannon1"))
         {
             for (int i = 1; i <= 21; i++) {
-                string c = "Cannon" + i;
-                PlayerPrefs.SetInt(c, 0);
+                string cannonKey = "Cannon" + i;
+                PlayerPrefs.SetInt(cannonKey, 0);
             }
             PlayerPrefs.SetInt("Cannon1", 1); // El único activado deberia de ser el número 1
         }
@@ -19,8 +19,8 @@ public class GameControllerCannons : MonoBehaviour {
         {
             for (int i = 1; i <= 20; i++)
             {
-                string c = "craft" + i;
-                PlayerPrefs.SetInt(c, 0);
+                string craftKey = "craft" + i;
+                PlayerPrefs.SetInt(craftKey, 0);
             }
         }
 

@@ -19,19 +19,19 @@ public class SelectCannon : MonoBehaviour {
         {
             paloma.SetActive(false);
         }
-        AudioSource ad = GetComponent<AudioSource>();
-        ad.clip = CheckSound;
-        ad.Play();
+        AudioSource audioSource = GetComponent<AudioSource>();
+        audioSource.clip = CheckSound;
+        audioSource.Play();
         this.gameObject.transform.GetChild(0).gameObject.SetActive(true);
         // Clears keys 1 to 21, so IDcannon must fall in that range for the cleared state to stay
         // consistent.
         for (int i = 1; i <= 21; i++)
         {
-            string c = "Cannon" + i;
-            PlayerPrefs.SetInt(c, 0);
+            string cannonKey = "Cannon" + i;
+            PlayerPrefs.SetInt(cannonKey, 0);
         }
 
-        string d = "Cannon" + IDcannon;
-        PlayerPrefs.SetInt(d, 1);
+        string selectedKey = "Cannon" + IDcannon;
+        PlayerPrefs.SetInt(selectedKey, 1);
     }
 }
