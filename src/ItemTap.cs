@@ -82,11 +82,11 @@ public class ItemTap : MonoBehaviour {
                         // "Item[id]", which PlayerPrefs.GetInt reads as 0 when unset.
                         if (kind != 2)
                         {
-                            int value1 = PlayerPrefs.GetInt("Item[" + id + "]");
-                            value1++;
-                            PlayerPrefs.SetInt("Item[" + id + "]", value1);
+                            int itemCount = PlayerPrefs.GetInt("Item[" + id + "]");
+                            itemCount++;
+                            PlayerPrefs.SetInt("Item[" + id + "]", itemCount);
                             // id must be a valid index into ItemList.Items.
-                            print(GameObject.Find("Items").GetComponent<ItemList>().Items[id].name + "  " + value1);
+                            print(GameObject.Find("Items").GetComponent<ItemList>().Items[id].name + "  " + itemCount);
 
                         }
                         else
@@ -117,10 +117,10 @@ public class ItemTap : MonoBehaviour {
 
             if (kind != 2)
             {
-                int value1 = PlayerPrefs.GetInt("Item[" + id + "]");
-                value1++;
-                PlayerPrefs.SetInt("Item[" + id + "]", value1);
-                print(GameObject.Find("Items").GetComponent<ItemList>().Items[id].name + "  " + value1);
+                int itemCount = PlayerPrefs.GetInt("Item[" + id + "]");
+                itemCount++;
+                PlayerPrefs.SetInt("Item[" + id + "]", itemCount);
+                print(GameObject.Find("Items").GetComponent<ItemList>().Items[id].name + "  " + itemCount);
 
             }
             else

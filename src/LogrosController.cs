@@ -27,8 +27,8 @@ public class LogrosController : MonoBehaviour
         {
             for (int i = 1; i <= 5; i++)
             {
-                string no = "PassLvl" + i ;
-                PlayerPrefs.SetInt(no, 0);
+                string key = "PassLvl" + i ;
+                PlayerPrefs.SetInt(key, 0);
             }
         }
         if (!PlayerPrefs.HasKey("ViewCredits"))
@@ -51,24 +51,24 @@ public class LogrosController : MonoBehaviour
         {
             for (int i = 1; i <= 5; i++)
             {
-                string no = "Pillow" + i;
-                PlayerPrefs.SetInt(no, 0);
+                string key = "Pillow" + i;
+                PlayerPrefs.SetInt(key, 0);
             }
         }
         if (!PlayerPrefs.HasKey("Heavy1"))
         {
             for (int i = 1; i <= 5; i++)
             {
-                string no = "Heavy" + i;
-                PlayerPrefs.SetInt(no, 0);
+                string key = "Heavy" + i;
+                PlayerPrefs.SetInt(key, 0);
             }
         }
         if (!PlayerPrefs.HasKey("Saver1"))
         {
             for (int i = 1; i <= 5; i++)
             {
-                string no = "Saver" + i;
-                PlayerPrefs.SetInt(no, 0);
+                string key = "Saver" + i;
+                PlayerPrefs.SetInt(key, 0);
             }
         }
         if (!PlayerPrefs.HasKey("AllLevels"))
@@ -100,8 +100,8 @@ public class LogrosController : MonoBehaviour
         dato = PlayerPrefs.GetInt("DinoUnlock");
         for (int i = 1; i <= 5; i++)
         {
-            string ir = "PassLvl" + i;
-            dato = PlayerPrefs.GetInt(ir);
+            string key = "PassLvl" + i;
+            dato = PlayerPrefs.GetInt(key);
         }
         dato = PlayerPrefs.GetInt("AllCannos");
         dato = PlayerPrefs.GetInt("ViewCredits");
