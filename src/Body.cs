@@ -20,13 +20,13 @@ public class Body : MonoBehaviour {
     int wait;
     int contUp;
     public GameObject boneImage;
-    private GameObject hand;
+    private GameObject gameManager;
     private float tiempo;
 
 	// Use this for initialization
 	void Start () {
         contUp = 0;
-        hand = GameObject.Find("GameManager");
+        gameManager = GameObject.Find("GameManager");
 		anim = this.transform.GetChild (0).GetComponent<Animator> ();
 		rand = 0;
 		rand2 = 0;
@@ -53,7 +53,7 @@ public class Body : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        tiempo = hand.gameObject.GetComponent<GameOverCountDown>().gameOverCountDownSeconds;
+        tiempo = gameManager.gameObject.GetComponent<GameOverCountDown>().gameOverCountDownSeconds;
         // Once the countdown reaches zero the body sinks and is disabled.
         if (tiempo <= 0)
             flag = 2;

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class LevelInfo : MonoBehaviour {
     //read level from player prefs and adjust the text
-    int l;
+    int level;
     bool fade = false;
     Color target;
     Color temp;
@@ -14,13 +14,13 @@ public class LevelInfo : MonoBehaviour {
         StartCoroutine(Wait());
 
         if (PlayerPrefs.HasKey("Level")){
-            l = PlayerPrefs.GetInt("Level");
-            // Five levels per world: l=7 gives 2-2; l=10 leaves remainder 0, shown as 5-2.
-            int lev = Mathf.FloorToInt(l / 5) + 1;
-            if (Mathf.Round(l % 5)==0) {
-                this.GetComponent<Text>().text = "Level 5-" + (lev-1);
+            level = PlayerPrefs.GetInt("Level");
+            // Five levels per world: level=7 gives 2-2; level=10 leaves remainder 0, shown as 5-2.
+            int world = Mathf.FloorToInt(level / 5) + 1;
+            if (Mathf.Round(level % 5)==0) {
+                this.GetComponent<Text>().text = "Level 5-" + (world-1);
             }else
-                this.GetComponent<Text>().text = "Level " +  Mathf.Round(l % 5) + "-" + lev;
+                this.GetComponent<Text>().text = "Level " +  Mathf.Round(level % 5) + "-" + world;
         }else
             this.GetComponent<Text>().text = "Level 1 - 1";
      
