@@ -131,16 +131,16 @@ public class BodySpino : MonoBehaviour {
 			// 0.
 			if (stop2 == 0){	//Random movements for x time !!!stop2 at this point should be 0
 				if (Time.time > nextTime){	//change to random movement every x seconds
-					int c = 0;
+					int maxSeconds = 0;
 					// States 1 and 2 last 1 second (Range(1,2)); states 3 and 4 are only reached
 					// by bouncing from 3, and a roll of 3 lasts 1 or 2 seconds.
 					estados = Random.Range(1, 4);
 					if(estados <= 2){
-						c = 2;
+						maxSeconds = 2;
 					}else{
-						c = 3;
+						maxSeconds = 3;
 					}
-					rand = Random.Range(1,c);
+					rand = Random.Range(1,maxSeconds);
 					nextTime = Time.time + rand;
 					if(band2 == 1){
 						band2 = 0;

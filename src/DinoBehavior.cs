@@ -140,8 +140,8 @@ public class DinoBehavior : MonoBehaviour {
 		//Rand
 		int RANDP;
 		int RANDI = 0;
-		bool B = false;
-		int v = 0;
+		bool drop = false;
+		int dinoId = 0;
 
 		RANDP = UnityEngine.Random.Range (0, 100);
 		if (RANDP < 2) {
@@ -150,13 +150,13 @@ public class DinoBehavior : MonoBehaviour {
 					int COIN = UnityEngine.Random.Range (0, 10);
 					if (COIN > 2) {
 						RANDI = UnityEngine.Random.Range (0, D.ListDinA.Count);
-						v = D.ListDinA[RANDI];
-						it = IL.DinosItems[v];
+						dinoId = D.ListDinA[RANDI];
+						it = IL.DinosItems[dinoId];
 					} else {
 						if (D.ListDinB.Count > 0) {
 							RANDI = UnityEngine.Random.Range (0, D.ListDinB.Count);
-							v = D.ListDinB [RANDI];
-							it = IL.DinosItems [v];
+							dinoId = D.ListDinB [RANDI];
+							it = IL.DinosItems [dinoId];
 						}
 					}
 				}
@@ -174,9 +174,9 @@ public class DinoBehavior : MonoBehaviour {
 			//Si la probabilidad que le toque es igual o mayor, entonces se lanza
 			int IPROB = prob [RANDI];
 			if (IPROB >= RANDP) {
-				B = true;
+				drop = true;
 			}
-			if (B) {
+			if (drop) {
 				//2. Asignar el gameobject correspondiente
 				it = GameObject.Find ("Items").GetComponent<ItemList> ().Items [item [RANDI]];
 

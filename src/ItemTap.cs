@@ -69,8 +69,8 @@ public class ItemTap : MonoBehaviour {
                     // A zero-length raycast at the tapped world point finds the collider under it.
                     // A miss gives a null tag.
                     RaycastHit2D hitInfo = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
-                    string names = hitInfo.collider != null ? hitInfo.collider.tag : null;
-                    if (names == "Item" && hitInfo.collider.gameObject == gameObject)
+                    string hitTag = hitInfo.collider != null ? hitInfo.collider.tag : null;
+                    if (hitTag == "Item" && hitInfo.collider.gameObject == gameObject)
                     {
 
 
@@ -106,9 +106,9 @@ public class ItemTap : MonoBehaviour {
     private void OnMouseDown()
     {
         RaycastHit2D hitInfo = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
-        string names = hitInfo.collider.tag;
+        string hitTag = hitInfo.collider.tag;
         // On a touch screen the tap also comes as a mouse press; Update has taken it.
-        if (names == "Item" && Input.touchCount == 0)
+        if (hitTag == "Item" && Input.touchCount == 0)
         {
             print("First line");
 

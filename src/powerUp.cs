@@ -55,8 +55,8 @@ void Start () {
                     // The tag of the collider under the tapped point, or null when the ray hits
                     // nothing.
                     RaycastHit2D hitInfo = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
-                    string names = hitInfo.collider != null ? hitInfo.collider.tag : null;
-                    if (names == "PowerUp" && hitInfo.collider.gameObject == gameObject)
+                    string hitTag = hitInfo.collider != null ? hitInfo.collider.tag : null;
+                    if (hitTag == "PowerUp" && hitInfo.collider.gameObject == gameObject)
                     {
                        
                         
@@ -99,10 +99,10 @@ void Start () {
     private void OnMouseDown()
     {
         RaycastHit2D hitInfo = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
-        string names = hitInfo.collider.tag;
+        string hitTag = hitInfo.collider.tag;
 
         // On a touch screen the tap also comes as a mouse press; Update has taken it.
-        if (names == "PowerUp" && Input.touchCount == 0)
+        if (hitTag == "PowerUp" && Input.touchCount == 0)
         {
             AudioSource audio = GameObject.Find("Ice Sound").GetComponent<AudioSource>();
             audio.Play();
