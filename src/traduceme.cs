@@ -4,7 +4,6 @@ using UnityEngine.UI;
 public class traduceme : MonoBehaviour {
     public string word;
     public Traductor Trd;
-    private string r;
 
     // Use this for initialization
     void Start () {
@@ -25,9 +24,7 @@ public class traduceme : MonoBehaviour {
     /// </summary>
     public string UpdateThisWord(string w)
     {
-        r = string.Empty;
-        r = Trd.Traduce(w);
-        return r;
+        return Trd.Traduce(w);
     }
 
 }

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class updateTexts : MonoBehaviour {
 
     public GameObject[] updateTextsArray;
-    private traduceme taduceWords;
+    private traduceme traduceWords;
     public Traductor Trd;
 
     public void updateWords()
@@ -13,8 +13,8 @@ public class updateTexts : MonoBehaviour {
         // again through Trd.
         for(int a = 0;a < updateTextsArray.Length; a++)
         {
-            taduceWords = (traduceme)updateTextsArray[a].GetComponent(typeof(traduceme));
-            updateTextsArray[a].GetComponent<Text>().text = Trd.Traduce(taduceWords.word);
+            traduceWords = (traduceme)updateTextsArray[a].GetComponent(typeof(traduceme));
+            updateTextsArray[a].GetComponent<Text>().text = Trd.Traduce(traduceWords.word);
         }
     }
 }
