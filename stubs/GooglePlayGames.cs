@@ -1,5 +1,5 @@
 // Stand-ins for the Google Play Games plugin types that the plugin files under src/GooglePlayGames
-// and src/Com name: empty, so they compile. No job runs through them.
+// and src/Com name: empty, so they compile. Nothing in the game calls them.
 namespace GooglePlayGames.BasicApi
 {
     public enum CommonStatusCodes

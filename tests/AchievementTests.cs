@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 12, achievements: replayed from saved flags at launch, and earned in a level.</summary>
+/// <summary>Achievements: replayed from saved flags at launch, and earned in a level.</summary>
 public class AchievementTests : Game
 {
     [Fact]

@@ -4,7 +4,7 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 9, the rewarded ad, on the "Reward Button" of the level scene that the example builds.</summary>
+/// <summary>The rewarded ad, on the "Reward Button" of the level scene that the example builds.</summary>
 public class AdTests : Game
 {
     [Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 6, the dino selection screen, built from the game's classes as the scene would be.</summary>
+/// <summary>The dino selection screen, built from the game's classes as the scene would be.</summary>
 public class CollectionTests : Game
 {
     SeleccionDinos screen;

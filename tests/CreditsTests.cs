@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Job 14, the ending: "The_End" asks for the credits, which roll, thank the player once and go
+/// The ending: "The_End" asks for the credits, which roll, thank the player once and go
 /// back to "Start".
 /// </summary>
 public class CreditsTests : Game

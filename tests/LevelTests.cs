@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 10, playing a level, in the level scene that the example builds.</summary>
+/// <summary>Playing a level, in the level scene that the example builds.</summary>
 public class LevelTests : Game
 {
     static readonly Vector2 BossBody = new Vector2(2f, -3f);

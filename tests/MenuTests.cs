@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 3: the logo, the start menu (with the game-over buttons and the pause) and the intro flipbook.</summary>
+/// <summary>The logo, the start menu (with the game-over buttons and the pause) and the intro flipbook.</summary>
 public class MenuTests : Game
 {
     readonly Sprite[] frames = { new Sprite(), new Sprite(), new Sprite() };

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 15, the scenery: every scenery script in one scene, run for some seconds.</summary>
+/// <summary>The scenery: every scenery script in one scene, run for some seconds.</summary>
 public class SceneryTests : Game
 {
     static T Add<T>(string name, float x, float y) where T : Component

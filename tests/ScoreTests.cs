@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 11, scores: a won level adds to the score, and a new highscore goes to the leaderboard.</summary>
+/// <summary>Scores: a won level adds to the score, and a new highscore goes to the leaderboard.</summary>
 public class ScoreTests : Game
 {
     [Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 4 and 5: the sound and music switches, and the game's languages.</summary>
+/// <summary>The sound and music switches, and the game's languages.</summary>
 public class SettingsTests : Game
 {
     static ControlarVolumen Source(string name, string pref)

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 13, the tutorial: scene "Tutorial1" is the level scene plus the tutorial's hands, panels
+/// The tutorial: scene "Tutorial1" is the level scene plus the tutorial's hands, panels
 /// and aim target; the player shoots twice, hits the target five times and clicks the panels away.
 /// </summary>
 public class TutorialTests : Game

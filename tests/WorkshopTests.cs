@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 7 and 8, the cannon workshop and buying cannons, on a workshop screen built from the game's classes.</summary>
+/// <summary>The cannon workshop and buying cannons, on a workshop screen built from the game's classes.</summary>
 public class WorkshopTests : Game
 {
     readonly CraftButton[] crafts = new CraftButton[21];
