@@ -53,7 +53,7 @@ public class Body : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        tiempo = gameManager.gameObject.GetComponent<GameOverCountDown>().gameOverCountDownSeconds;
+        tiempo = gameManager.GetComponent<GameOverCountDown>().gameOverCountDownSeconds;
         // Once the countdown reaches zero the body sinks and is disabled.
         if (tiempo <= 0)
             flag = 2;
